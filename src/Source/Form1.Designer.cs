@@ -286,6 +286,7 @@ namespace HpNetworkDiscoveryTool
             this.dataGridView1.TabIndex = 0;
             this.dataGridView1.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellClick);
             this.dataGridView1.SortCompare += new System.Windows.Forms.DataGridViewSortCompareEventHandler(this.dataGridView_SortCompare);
+            this.dataGridView1.Disposed += new System.EventHandler(this.dataGridView1_Disposed);
             // 
             // IpAddress
             // 

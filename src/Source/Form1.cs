@@ -41,11 +41,11 @@ namespace HpNetworkDiscoveryTool
         static string sIpRangeStart = "";
         static string sIpRangeEnd = "";
 
-        private static string sOidName = "1.3.6.1.2.1.1.4.0";
-        private static string sOidContact = "1.3.6.1.2.1.1.3.0";
-        private static string sOidLocation = "1.3.6.1.2.1.1.5.0";
-        private static string sOidUptime = "1.3.6.1.2.1.1.2.0";
-        private static string sOidDesc = "1.3.6.1.2.1.1.0.0";
+        private static string sOidName = "1.3.6.1.2.1.1.5.0";
+        private static string sOidContact = "1.3.6.1.2.1.1.4.0";
+        private static string sOidLocation = "1.3.6.1.2.1.1.6.0";
+        private static string sOidUptime = "1.3.6.1.2.1.1.3.0";
+        private static string sOidDesc = "1.3.6.1.2.1.1.1.0";
 
         static SnmpAPI.SnmpCallback snmpInvoker;
 
@@ -61,11 +61,13 @@ namespace HpNetworkDiscoveryTool
 
         static string sNewDeviceHours = "0000 10:00";
 
+        static string sFirstPingIp = Environment.GetEnvironmentVariable("NDT_FIRST_PING") ?? "1.1.1.1";
+
         public static string labelIpv4 = "IPv4";
         public static string labelIpv6 = "IPv6";
         public static string labelRecentlyAdded = "Recently Added";
         public static string labelNewAndOld = "New and Old";
-        public static string labelHpNetworkingDevices = "IXVEVO Networking Devices";
+        public static string labelHpNetworkingDevices = "DRARORO Networking Devices";
         public static string labelSnmpSupportedDevices = "SNMP-supported Devices";
         public static string labelAllDevices = "All Devices";
         public static string labelUseHttp = "Use HTTP to access web UI";
@@ -213,7 +215,7 @@ namespace HpNetworkDiscoveryTool
             return (0);
         }
 
-        private void dataGridView1_Disposed(object sender, EventHandler e)
+        private void dataGridView1_Disposed(object sender, EventArgs e)
         {
             SnmpAPI.SnmpClose(session);
             SnmpAPI.SnmpCleanup();
@@ -343,6 +345,8 @@ namespace HpNetworkDiscoveryTool
                                     wkNic.subnetMask = subnetMask.ToString();
                                     wkNic.mac = macToString(adapter.GetPhysicalAddress().GetAddressBytes());    // physical address
                                     wkNic.addressFamily = uni.Address.AddressFamily;
+                                    wkNic.rangeStart = IpToLong(wkNic.ip) & IpToLong(wkNic.subnetMask);
+                                    wkNic.rangeEnd = wkNic.rangeStart | (~IpToLong(wkNic.subnetMask) & 0xFFFFFFFF);
                                     nicList.Add(wkNic);
 
                                     if(discoverRange2.Length == 0)
@@ -391,7 +395,7 @@ namespace HpNetworkDiscoveryTool
             {
                 MessageBox.Show("Your PC is not connected to an IP network!");
                 Console.WriteLine("\tThere are no active interfaces on this computer.  Nothing can be discovered.");
-                PingIP("1.1.1.1", false);
+                PingIP(sFirstPingIp, false);
                 return;
             }
 
@@ -405,7 +409,7 @@ namespace HpNetworkDiscoveryTool
             if (toolStripMenuItemIpVersion.Text.Contains('4'))
             {
                 flagFirstPing = true;
-                PingIP("1.1.1.1", false);
+                PingIP(sFirstPingIp, false);
             }
         }
 
@@ -620,7 +624,7 @@ namespace HpNetworkDiscoveryTool
                 {
                     pingCntr++;
                 }
-                pingSender.SendAsync(IP, timeout, buffer, options, pingingEvent);
+                pingSender.SendAsync(IPAddress.Parse(IP), timeout, buffer, options, pingingEvent);
                 Thread.Sleep(3);      // rate: 16 packets in 48 milliseconds (333/sec)
             }
             catch (PingException)
@@ -944,6 +948,49 @@ namespace HpNetworkDiscoveryTool
             }
 
             return SNMPAPI_STATUS.SNMPAPI_SUCCESS;
+        }
+
+        private void sendSnmpRequest(string nicIp, string ip, string mac, int requestId)
+        {
+            if (ipTable.ContainsKey(ip))
+            {
+                ipTable[ip]++;
+            }
+            else
+            {
+                ipTable.Add(ip, 1);
+            }
+
+            IntPtr srcEntity = SnmpAPI.SnmpStrToEntity(session, nicIp);
+            IntPtr dstEntity = SnmpAPI.SnmpStrToEntity(session, ip);
+            SMIOCTETS community = new SMIOCTETS();
+            community.octets = config.AppSettings.Settings[keySnmpCommunity].Value;
+            community.size = (uint)community.octets.Length;
+            IntPtr context = SnmpAPI.SnmpStrToContext(session, ref community);
+
+            IntPtr vbl = SnmpAPI.SnmpCreateVbl(session, IntPtr.Zero, IntPtr.Zero);
+            foreach (string sOid in new string[] { sOidName, sOidContact, sOidLocation, sOidUptime, sOidDesc })
+            {
+                SMIOID oid = new SMIOID();
+                SnmpAPI.SnmpStrToOid(sOid, ref oid);
+                SnmpAPI.SnmpSetVb(vbl, 0, ref oid, IntPtr.Zero);
+            }
+            IntPtr pdu = SnmpAPI.SnmpCreatePdu(session, SnmpAPI.SNMP_PDU_GET, requestId, 0, 0, vbl);
+
+            if (SnmpAPI.SnmpSendMsg(session, srcEntity, dstEntity, context, pdu) == SNMPAPI_STATUS.SNMPAPI_SUCCESS)
+            {
+                snmpCntr++;
+            }
+            else
+            {
+                appLog.WriteEntry("WinSnmp.SnmpAPI.SnmpSendMsg Status: " + SnmpAPI.SnmpGetLastError(session) + " for Address: " + ip);
+            }
+
+            SnmpAPI.SnmpFreePdu(pdu);
+            SnmpAPI.SnmpFreeVbl(vbl);
+            SnmpAPI.SnmpFreeContext(context);
+            SnmpAPI.SnmpFreeEntity(dstEntity);
+            SnmpAPI.SnmpFreeEntity(srcEntity);
         }
 
         private delegate void advanceProgressBarInvoker();
