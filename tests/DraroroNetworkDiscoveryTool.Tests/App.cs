@@ -52,11 +52,14 @@ static class App
         WaitFor(() => Form != null && Form.IsHandleCreated && On(() => Form.Visible));
     }
 
+    // Closes the window a moment after the last action, as a user would: Mono at times leaves the loop of
+    // Application.Run waiting for ever when the window closes right after a message box has
     public static void Stop()
     {
         if (running)
         {
             running = false;
+            Thread.Sleep(1000);
             Form.BeginInvoke(new Action(Form.Close));
             if (!ended.WaitOne(60000))
             {
@@ -144,11 +147,13 @@ static class App
     // Starts the action and returns the text of the message box it leads to, closing the box as a user would
     public static string Message(Action a)
     {
+        Func<Form> openBox = () => On(() => Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm"));
         Form.BeginInvoke(a);
         Form box = null;
-        WaitFor(() => (box = On(() => Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm"))) != null, 30);
+        WaitFor(() => (box = openBox()) != null, 30);
         string text = (string)box.GetType().GetField("msgbox_text", Any).GetValue(box);
         Do(box.Close);
+        WaitFor(() => openBox() == null, 30);
         return text;
     }
 
