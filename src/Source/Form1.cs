@@ -100,6 +100,7 @@ namespace HpNetworkDiscoveryTool
         {
             appLog.Source = "IXVEVO Network Discovery Tool";
             InitializeComponent();
+            toolStripTextBoxSearch.TextBox.MinimumSize = new Size(200, 0);
 
             int iVersionMajor, iVersionMinor, iVersion, imtu, iSendMax;
             SNMPAPI_STATUS status;

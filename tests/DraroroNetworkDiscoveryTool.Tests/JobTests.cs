@@ -172,6 +172,7 @@ public class JobTests : IDisposable
     public void SearchKeepsRowsWithTheTextInAVisibleColumnAndClears()
     {
         App.StandardSettings();
+        Assert.True(App.On(() => App.Get<ToolStripTextBox>("toolStripTextBoxSearch").TextBox.Width) >= 200);
 
         App.Do(App.Enter("toolStripTextBoxSearch", "ProCurve"));
         Assert.Equal(new[] { Peer3 }, App.Ips());
