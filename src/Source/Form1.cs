@@ -632,11 +632,31 @@ namespace HpNetworkDiscoveryTool
             {
                 Console.WriteLine("Ping Exception for Address: {0}", IP);
                 appLog.WriteEntry("Ping Exception for Address: " + IP);
+
+                //=======================================================
+                //  No callback comes for a ping that was not sent: the
+                //  multicast one reads the neighbor table all the same,
+                //  a unicast one is counted done; both then check for
+                //  completion on the window's thread once it is free
+                //  (while the program starts there is no window yet)
+                //=======================================================
+                if (isMcast)
+                {
+                    SynchronizationContext.Current.Post(delegate { PingMcastCallback(pingSender, null); }, null);
+                }
+                else
+                {
+                    pingCntr--;
+                    pingSender.Dispose();
+                    SynchronizationContext.Current.Post(delegate { Program.mainForm.checkForCompletion(); }, null);
+                }
             }
+            pingingEvent.Dispose();     // only a token: nothing waits on it
         }
 
         static void PingMcastCallback(Object sender, PingCompletedEventArgs e)
         {
+            ((Ping)sender).Dispose();
             if (flagMulticasting)
             {
                 flagDiscovering = true;
@@ -722,6 +742,7 @@ namespace HpNetworkDiscoveryTool
 
         static void PingUcastCallback(Object sender, PingCompletedEventArgs e)
         {
+            ((Ping)sender).Dispose();
             pingCntr--;
             if (flagFirstPing)
             {
@@ -875,6 +896,8 @@ namespace HpNetworkDiscoveryTool
             IntPtr fromAddress = SnmpAPI.SnmpStrToEntity(session, octetIn);
             IntPtr contextData = SnmpAPI.SnmpStrToEntity(session, octetOut);
             IntPtr toAddress, b;
+            SnmpAPI.SnmpFreeEntity(fromAddress);
+            SnmpAPI.SnmpFreeEntity(contextData);
 
             if (SnmpAPI.SnmpRecvMsg(hSession, out fromAddress, out contextData, out toAddress, out b) == SNMPAPI_STATUS.SNMPAPI_SUCCESS)
             {
@@ -891,6 +914,7 @@ namespace HpNetworkDiscoveryTool
                 if (retStatus != SNMPAPI_STATUS.SNMPAPI_SUCCESS)
                 {
                     SNMPAPI_STATUS lastError = SnmpAPI.SnmpGetLastError(session);
+                    Value = new SMIVALUE();
                 }
                 string sName = "";
                 if (Value.val.str.octets != null && Value.val.str.octets != "")
@@ -902,6 +926,7 @@ namespace HpNetworkDiscoveryTool
                 if (retStatus != SNMPAPI_STATUS.SNMPAPI_SUCCESS)
                 {
                     SNMPAPI_STATUS lastError = SnmpAPI.SnmpGetLastError(session);
+                    Value = new SMIVALUE();
                 }
                 string sContact = "";
                 if (Value.val.str.octets != null && Value.val.str.octets != "")
@@ -913,6 +938,7 @@ namespace HpNetworkDiscoveryTool
                 if (retStatus != SNMPAPI_STATUS.SNMPAPI_SUCCESS)
                 {
                     SNMPAPI_STATUS lastError = SnmpAPI.SnmpGetLastError(session);
+                    Value = new SMIVALUE();
                 }
                 string sLocation = "";
                 if (Value.val.str.octets != null && Value.val.str.octets != "")
@@ -924,6 +950,7 @@ namespace HpNetworkDiscoveryTool
                 if (retStatus != SNMPAPI_STATUS.SNMPAPI_SUCCESS)
                 {
                     SNMPAPI_STATUS lastError = SnmpAPI.SnmpGetLastError(session);
+                    Value = new SMIVALUE();
                 }
                 TimeSpan uptime = TimeSpan.FromSeconds(Value.val.str.size / 100);
                 string sUptime = "";
@@ -933,14 +960,20 @@ namespace HpNetworkDiscoveryTool
                 if (retStatus != SNMPAPI_STATUS.SNMPAPI_SUCCESS)
                 {
                     SNMPAPI_STATUS lastError = SnmpAPI.SnmpGetLastError(session);
+                    Value = new SMIVALUE();
                 }
                 string sDesc = "";
                 if (Value.val.str.octets != null && Value.val.str.octets != "")
                 {
                     sDesc = new string(Value.val.str.octets.ToCharArray(), 0, (int)Value.val.str.size).Trim();
                 }
+                SnmpAPI.SnmpFreeVbl(Variables);
+                SnmpAPI.SnmpFreePdu(b);
+                SnmpAPI.SnmpFreeContext(contextData);
+                SnmpAPI.SnmpFreeEntity(toAddress);
+                SnmpAPI.SnmpFreeEntity(fromAddress);
                 snmpCntr--;
-                Program.mainForm.populateDeviceList(ipAddrList[RequestId - 1], sName, sContact, sLocation, sUptime, sDesc, wkMac);
+                Program.mainForm.populateDeviceList(wkIp, sName, sContact, sLocation, sUptime, sDesc, wkMac);
             }
             else
             {
@@ -1114,7 +1147,7 @@ namespace HpNetworkDiscoveryTool
         {
             DataGridViewCellStyle cellStyle = Program.mainForm.dataGridView1.Rows[row].Cells[0].Style;
 
-            cellStyle.Font = new Font("Microsoft San Serif", 8, System.Drawing.FontStyle.Underline);
+            cellStyle.Font = new Font("Microsoft Sans Serif", 8, System.Drawing.FontStyle.Underline);
             cellStyle.ForeColor = color;
         }
 
@@ -1357,10 +1390,7 @@ namespace HpNetworkDiscoveryTool
                     {
                         Program.mainForm.toolStripStatusLabelStatus.Text = "MAC addresses may not be available for remote subnets";
                     }
-                }
-                else
-                {
-                    if (desc.Length == 0 && toolStripStatusLabelStatus.Text[0] == ' ')
+                    else if (desc.Length == 0 && toolStripStatusLabelStatus.Text[0] == ' ')
                     {
                         toolStripStatusLabelStatus.Text = "Some fields will be blank without SNMP support";
                     }
@@ -1640,6 +1670,7 @@ namespace HpNetworkDiscoveryTool
             catch
             {
                 MessageBox.Show("Error reading config file!");
+                config.AppSettings.Settings.Clear();
                 setToFactoryDefaults();
             }
         }

@@ -3,7 +3,8 @@
 // sends it to port 161 of the destination entity; each request then gets one callback, on the thread
 // whose SynchronizationContext was current at SnmpCreateSession (where there is one): wParam 0 when the
 // response arrived (SnmpRecvMsg returns it during that callback), non-zero when none came in time;
-// lParam is the request id. A received message's handles are released when its callback returns.
+// lParam is the request id. The handles SnmpRecvMsg hands out are the caller's to free, as in WinSNMP;
+// a received message that its callback does not take is released when the callback returns.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -269,7 +270,7 @@ namespace WinSnmp
                 }
                 finally
                 {
-                    if (reply != null)
+                    if (s.received != null)
                     {
                         Array.ForEach(s.received, h => Free(h));
                         Free(reply.vbl);
@@ -295,6 +296,10 @@ namespace WinSnmp
             dstEntity = (m == null) ? IntPtr.Zero : m[1];
             context = (m == null) ? IntPtr.Zero : m[2];
             pdu = (m == null) ? IntPtr.Zero : m[3];
+            if (m != null)
+            {
+                s.received = null;      // taken: the caller frees it
+            }
             return (m == null) ? Fail() : SNMPAPI_STATUS.SNMPAPI_SUCCESS;
         }
 
