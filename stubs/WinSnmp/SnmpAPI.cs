@@ -270,7 +270,7 @@ namespace WinSnmp
                 }
                 finally
                 {
-                    if (s.received != null)
+                    if (reply != null && s.received != null)
                     {
                         Array.ForEach(s.received, h => Free(h));
                         Free(reply.vbl);
