@@ -1,12 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.Net.Sockets;
-using System.Net.NetworkInformation;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Drawing;
-
-using WinSnmp;
 
 namespace HpNetworkDiscoveryTool
 {

@@ -6,7 +6,6 @@ using System.Data;
 using System.Drawing;
 using System.Diagnostics;
 using System.Linq;
-using System.Linq.Expressions;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
@@ -15,7 +14,6 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 using System.Threading;
-using System.Deployment;
 using System.Deployment.Application;
 
 using WinSnmp;
