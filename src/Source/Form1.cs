@@ -113,7 +113,7 @@ namespace HpNetworkDiscoveryTool
             IPHostEntry ipEntry = System.Net.Dns.GetHostEntry(strHostName);
 
             IntPtr wnd = new System.IntPtr();
-            snmpInvoker = new SnmpAPI.SnmpCallback(snmpReceiveMessgaeCallBack);
+            snmpInvoker = new SnmpAPI.SnmpCallback(snmpReceiveMessageCallBack);
 
             session = SnmpAPI.SnmpCreateSession(wnd, 0, snmpInvoker, wnd);
 
@@ -857,7 +857,7 @@ namespace HpNetworkDiscoveryTool
             }
         }
 
-        static SNMPAPI_STATUS snmpReceiveMessgaeCallBack(IntPtr hSession, IntPtr hWnd, int wMsg, UInt32 wParam, UInt32 lParam, IntPtr lpClientData)
+        static SNMPAPI_STATUS snmpReceiveMessageCallBack(IntPtr hSession, IntPtr hWnd, int wMsg, UInt32 wParam, UInt32 lParam, IntPtr lpClientData)
         {
             SNMPAPI_STATUS retStatus;
 
