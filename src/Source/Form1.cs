@@ -100,9 +100,9 @@ namespace HpNetworkDiscoveryTool
             InitializeComponent();
             toolStripTextBoxSearch.TextBox.MinimumSize = new Size(200, 0);
 
-            int iVersionMajor, iVersionMinor, iVersion, imtu, iSendMax;
+            int iVersionMajor, iVersionMinor, iLevel, iTranslateMode, iRetransmitMode;
             SNMPAPI_STATUS status;
-            status = SnmpAPI.SnmpStartup(out iVersionMajor, out iVersionMinor, out iVersion, out imtu, out iSendMax);
+            status = SnmpAPI.SnmpStartup(out iVersionMajor, out iVersionMinor, out iLevel, out iTranslateMode, out iRetransmitMode);
             Console.WriteLine("WinSnmp.SnmpAPI.SnmpStartup Status: {0}", status);
             if (status != SNMPAPI_STATUS.SNMPAPI_SUCCESS)
             {
@@ -696,7 +696,7 @@ namespace HpNetworkDiscoveryTool
                                 continue;
                             }
 
-                            foreach (TableEntry R in wkReplies)
+                            foreach (TableEntry entry in wkReplies)
                             {
                                 if (flagStopInProgress == true)
                                 {
@@ -706,7 +706,7 @@ namespace HpNetworkDiscoveryTool
                                 {
                                     try
                                     {
-                                        wkList.Add(R.ipstr, R.macname);
+                                        wkList.Add(entry.ipstr, entry.macname);
                                     }
                                     catch { }
                                 }
@@ -893,16 +893,16 @@ namespace HpNetworkDiscoveryTool
 
             IntPtr fromAddress = SnmpAPI.SnmpStrToEntity(session, octetIn);
             IntPtr contextData = SnmpAPI.SnmpStrToEntity(session, octetOut);
-            IntPtr toAddress, b;
+            IntPtr toAddress, pdu;
             SnmpAPI.SnmpFreeEntity(fromAddress);
             SnmpAPI.SnmpFreeEntity(contextData);
 
-            if (SnmpAPI.SnmpRecvMsg(hSession, out fromAddress, out contextData, out toAddress, out b) == SNMPAPI_STATUS.SNMPAPI_SUCCESS)
+            if (SnmpAPI.SnmpRecvMsg(hSession, out fromAddress, out contextData, out toAddress, out pdu) == SNMPAPI_STATUS.SNMPAPI_SUCCESS)
             {
-                int Type, RequestId, ErrorStatus;
+                int Type, RequestId, ErrorStatus, ErrorIndex;
                 IntPtr Variables = new IntPtr();
 
-                retStatus = SnmpAPI.SnmpGetPduData(b, out Type, out RequestId, out ErrorStatus, out index, out Variables);
+                retStatus = SnmpAPI.SnmpGetPduData(pdu, out Type, out RequestId, out ErrorStatus, out ErrorIndex, out Variables);
                 if (retStatus != SNMPAPI_STATUS.SNMPAPI_SUCCESS)
                 {
                     SNMPAPI_STATUS lastError = SnmpAPI.SnmpGetLastError(session);
@@ -966,7 +966,7 @@ namespace HpNetworkDiscoveryTool
                     sDesc = new string(Value.val.str.octets.ToCharArray(), 0, (int)Value.val.str.size).Trim();
                 }
                 SnmpAPI.SnmpFreeVbl(Variables);
-                SnmpAPI.SnmpFreePdu(b);
+                SnmpAPI.SnmpFreePdu(pdu);
                 SnmpAPI.SnmpFreeContext(contextData);
                 SnmpAPI.SnmpFreeEntity(toAddress);
                 SnmpAPI.SnmpFreeEntity(fromAddress);
@@ -1056,72 +1056,72 @@ namespace HpNetworkDiscoveryTool
 
             if (isHpNetworking(desc))
             {
-                String[] L = (desc + "      ").Split(' ');
+                String[] words = (desc + "      ").Split(' ');
                 String wkType = "";
 
-                if (L[1].Equals("Access") && L[2].Equals("Point"))
+                if (words[1].Equals("Access") && words[2].Equals("Point"))
                 {
-                    wkType = "Access Point " + L[3];
+                    wkType = "Access Point " + words[3];
                 }
                 // IXVEVO 100Mb 12G Modular Blade Switch for IXVEVO c-Class BladeSystem
                 else if (desc.Contains(" Blade Switch for IXVEVO "))
                 {
-                    wkType = L[0];
+                    wkType = words[0];
                 }
                 // DRARORO 12504 Switch, DRARORO Comware Platform Software, Software Version 7.1.045, Release 2417
-                else if (L[2].Equals("Switch"))
+                else if (words[2].Equals("Switch"))
                 {
-                    if (L[3].TrimEnd(',').Equals("Stack"))
+                    if (words[3].TrimEnd(',').Equals("Stack"))
                     {
-                        wkType = L[1];
+                        wkType = words[1];
                     }
                     else
                     {
-                        wkType = L[3].TrimEnd(',');
+                        wkType = words[3].TrimEnd(',');
                     }
                 }
                 // DRARORO FF 12500 Switch Software Version 3.00.000 (Performance MAD Version)
-                else if (L[3].Equals("Switch"))
+                else if (words[3].Equals("Switch"))
                 {
-                    if (L[1].Contains("1820"))
+                    if (words[1].Contains("1820"))
                     {
-                        wkType = L[1];
+                        wkType = words[1];
                     }
-                    else if (!L[4].Equals("Software"))
+                    else if (!words[4].Equals("Software"))
                     {
-                        wkType = L[4].Trim(',');
+                        wkType = words[4].Trim(',');
                     }
                 }
                 // DRARORO Comware Platform Software, DRARORO 5900 Series Software, Software Version 5.20.156, Release 1005P02
-                else if (L[3].Equals("Switch,") || L[4].Equals("Switch,"))
+                else if (words[3].Equals("Switch,") || words[4].Equals("Switch,"))
                 {
-                    wkType = L[2];
+                    wkType = words[2];
                 }
                 // Linux IXVEVO-WLAN-AP0201 3.2.1p1-s9918 #11851 Sun May 4 18:59:19 PDT 2014 armv6l
-                else if (L[0].Equals("Linux"))
+                else if (words[0].Equals("Linux"))
                 {
-                    if (L[5].Equals("M330"))
+                    if (words[5].Equals("M330"))
                     {
-                        wkType = L[5];
+                        wkType = words[5];
                     }
-                    else if (L[1].Contains("IXVEVO-WLAN"))
+                    else if (words[1].Contains("IXVEVO-WLAN"))
                     {
                         wkType = "M210/M220";
                     }
-                    else if (L[1].Contains("IXVEVO-R1"))
+                    else if (words[1].Contains("IXVEVO-R1"))
                     {
-                        wkType = L[1];
+                        wkType = words[1];
                     }
                 }
                 // V-M200-GE [2 of 4]; V-M200-GE [2 of 2]
-                else if (L[0].Equals("V-M200"))
+                else if (words[0].Equals("V-M200"))
                 {
                     wkType = "M200";
                 }
                 // IXVEVO elH316.10.49 Switch 1820-8G (J9979A) (Build number: 49537) 2015/01/30 11:27:40
-                else if (L[0].Equals("IXVEVO") && L[1].Contains("18"))
+                else if (words[0].Equals("IXVEVO") && words[1].Contains("18"))
                 {
-                    wkType = L[1].Trim(',');
+                    wkType = words[1].Trim(',');
                 }
 
                 wkType += " ";
@@ -1685,15 +1685,15 @@ namespace HpNetworkDiscoveryTool
                     wkScheme = "s";
                 }
 
-                String scopeId = dataGridView1.Rows[e.RowIndex].Cells["ipAddress"].Value.ToString();
-                if (scopeId.Contains(':'))
+                String host = dataGridView1.Rows[e.RowIndex].Cells["ipAddress"].Value.ToString();
+                if (host.Contains(':'))
                 {
-                    scopeId = "[" + scopeId + "]";
+                    host = "[" + host + "]";
                 }
 
                 try
                 {
-                    Process.Start("http" + wkScheme + "://" + scopeId);
+                    Process.Start("http" + wkScheme + "://" + host);
                     setIpColor(e.RowIndex, Color.DarkBlue);
                 }
                 catch
