@@ -527,7 +527,7 @@ namespace HpNetworkDiscoveryTool
             //  mask to identify the hosts within the subnet.
             //======================================================= 
             lIpRangeStart = (mask & startIp);
-            long host = (long)(~mask & 4095);
+            long host = ~mask & 4095;
             
             sIpRangeStart = LongToIP(lIpRangeStart);
             sIpRangeEnd = LongToIP(lIpRangeStart + host - 1);
@@ -767,7 +767,7 @@ namespace HpNetworkDiscoveryTool
                     foreach (NicType nic in nicList)
                     {
                         long wkmask = Form1.IpToLong(nic.subnetMask);
-                        count += (long)(~wkmask & 4095);
+                        count += ~wkmask & 4095;
                     }
 
                     Program.mainForm.progressBarDiscovering.Maximum = (int)count * 2;
@@ -785,8 +785,7 @@ namespace HpNetworkDiscoveryTool
                 }
                 else
                 {
-                    String wkRangeStart = Program.mainForm.toolStripTextBoxIpStart.Text.Trim();
-                    Program.mainForm.PingIpRange(wkRangeStart, wkPingRange2);
+                    Program.mainForm.PingIpRange(wkPingRange1, wkPingRange2);
                 }
                 return;
             }
@@ -888,30 +887,18 @@ namespace HpNetworkDiscoveryTool
                 return SNMPAPI_STATUS.SNMPAPI_SUCCESS;
             }
 
-            String octetIn = "                                                              ";
-            String octetOut = "yyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyyy";
-
-            IntPtr fromAddress = SnmpAPI.SnmpStrToEntity(session, octetIn);
-            IntPtr contextData = SnmpAPI.SnmpStrToEntity(session, octetOut);
-            IntPtr toAddress, pdu;
-            SnmpAPI.SnmpFreeEntity(fromAddress);
-            SnmpAPI.SnmpFreeEntity(contextData);
+            IntPtr fromAddress, contextData, toAddress, pdu;
 
             if (SnmpAPI.SnmpRecvMsg(hSession, out fromAddress, out contextData, out toAddress, out pdu) == SNMPAPI_STATUS.SNMPAPI_SUCCESS)
             {
                 int Type, RequestId, ErrorStatus, ErrorIndex;
-                IntPtr Variables = new IntPtr();
+                IntPtr Variables;
 
-                retStatus = SnmpAPI.SnmpGetPduData(pdu, out Type, out RequestId, out ErrorStatus, out ErrorIndex, out Variables);
-                if (retStatus != SNMPAPI_STATUS.SNMPAPI_SUCCESS)
-                {
-                    SNMPAPI_STATUS lastError = SnmpAPI.SnmpGetLastError(session);
-                }
+                SnmpAPI.SnmpGetPduData(pdu, out Type, out RequestId, out ErrorStatus, out ErrorIndex, out Variables);
 
                 retStatus = SnmpAPI.SnmpGetVb(Variables, 1, ref Oid, ref Value);
                 if (retStatus != SNMPAPI_STATUS.SNMPAPI_SUCCESS)
                 {
-                    SNMPAPI_STATUS lastError = SnmpAPI.SnmpGetLastError(session);
                     Value = new SMIVALUE();
                 }
                 string sName = "";
@@ -923,7 +910,6 @@ namespace HpNetworkDiscoveryTool
                 retStatus = SnmpAPI.SnmpGetVb(Variables, 2, ref Oid, ref Value);
                 if (retStatus != SNMPAPI_STATUS.SNMPAPI_SUCCESS)
                 {
-                    SNMPAPI_STATUS lastError = SnmpAPI.SnmpGetLastError(session);
                     Value = new SMIVALUE();
                 }
                 string sContact = "";
@@ -935,7 +921,6 @@ namespace HpNetworkDiscoveryTool
                 retStatus = SnmpAPI.SnmpGetVb(Variables, 3, ref Oid, ref Value);
                 if (retStatus != SNMPAPI_STATUS.SNMPAPI_SUCCESS)
                 {
-                    SNMPAPI_STATUS lastError = SnmpAPI.SnmpGetLastError(session);
                     Value = new SMIVALUE();
                 }
                 string sLocation = "";
@@ -947,17 +932,14 @@ namespace HpNetworkDiscoveryTool
                 retStatus = SnmpAPI.SnmpGetVb(Variables, 4, ref Oid, ref Value);
                 if (retStatus != SNMPAPI_STATUS.SNMPAPI_SUCCESS)
                 {
-                    SNMPAPI_STATUS lastError = SnmpAPI.SnmpGetLastError(session);
                     Value = new SMIVALUE();
                 }
                 TimeSpan uptime = TimeSpan.FromSeconds(Value.val.str.size / 100);
-                string sUptime = "";
-                sUptime = uptime.ToString(@"dddd\ hh\:mm");
+                string sUptime = uptime.ToString(@"dddd\ hh\:mm");
 
                 retStatus = SnmpAPI.SnmpGetVb(Variables, 5, ref Oid, ref Value);
                 if (retStatus != SNMPAPI_STATUS.SNMPAPI_SUCCESS)
                 {
-                    SNMPAPI_STATUS lastError = SnmpAPI.SnmpGetLastError(session);
                     Value = new SMIVALUE();
                 }
                 string sDesc = "";
@@ -976,7 +958,7 @@ namespace HpNetworkDiscoveryTool
             else
             {
                 snmpCntr--;
-                Program.mainForm.populateDeviceList(ipAddrList[(int)lParam - 1], "", "", "", "", "", wkMac);
+                Program.mainForm.populateDeviceList(wkIp, "", "", "", "", "", wkMac);
             }
 
             return SNMPAPI_STATUS.SNMPAPI_SUCCESS;
@@ -1038,7 +1020,6 @@ namespace HpNetworkDiscoveryTool
         }
 
         private delegate void populateDeviceListInvoker(string ipAddr, string devName, string devContact, string devLocation, string uptime, string desc, string mac);
-        private static List<populateDeviceListInvoker> invokers = new List<populateDeviceListInvoker>();
         private void populateDeviceList(string ipAddr, string devName, string devContact, string devLocation, string uptime, string desc, string mac)
         {
             if (Program.mainForm.dataGridView1.InvokeRequired)
@@ -1252,8 +1233,6 @@ namespace HpNetworkDiscoveryTool
             flagStopInProgress = false;
         }
 
-        private static List<checkForCompletionInvoker> InvokerSave = new List<checkForCompletionInvoker>();
-
         private void applyFiltersToAll()
         {
             if(flagStopInProgress || rowList.Count == 0)
@@ -1317,7 +1296,6 @@ namespace HpNetworkDiscoveryTool
                 String contact = rowList[row][4];
                 String location = rowList[row][5];
                 String uptime = rowList[row][2];
-                String name = rowList[row][3];
 
                 if (uptime.StartsWith("N") || !isRecentlyAdded(contact, location, uptime, desc))
                 {
