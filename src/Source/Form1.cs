@@ -665,75 +665,68 @@ namespace HpNetworkDiscoveryTool
                 Dictionary<string, string> wkList = new Dictionary<string, string>();
                 GCLatencyMode oldMode = GCSettings.LatencyMode;
                 RuntimeHelpers.PrepareConstrainedRegions();
-
-
+                try
                 {
-                    try
-                    {
-                        GCSettings.LatencyMode = GCLatencyMode.LowLatency;
+                    GCSettings.LatencyMode = GCLatencyMode.LowLatency;
 
-
-                        for (int cntr = 0; cntr < 20; cntr++)
-                        {
-                            if (flagStopInProgress == true)
-                            {
-                                Program.mainForm.checkForCompletion();
-                                break;
-                            }
-                            if (cntr == 16)
-                            {
-                                PingIP("FF02::1%" + ipv6LocalHost.subnetMask, true);
-                            }
-
-                            List<TableEntry> wkReplies;
-                            try
-                            {
-                                wkReplies = getNeighborTable();
-                            }
-                            catch
-                            {
-                                cntr--;
-                                continue;
-                            }
-
-                            foreach (TableEntry entry in wkReplies)
-                            {
-                                if (flagStopInProgress == true)
-                                {
-                                    Program.mainForm.checkForCompletion();
-                                    break;
-                                }
-                                {
-                                    try
-                                    {
-                                        wkList.Add(entry.ipstr, entry.macname);
-                                    }
-                                    catch { }
-                                }
-                            }
-                            wkReplies.Clear();
-
-                            Thread.Sleep(13);     // rate: 24 replies in 313 milliseconds (77/sec)
-                        }
-                    }
-                    finally
-                    {
-                        GCSettings.LatencyMode = oldMode;
-                    }
-                    Program.mainForm.progressBarDiscovering.Maximum = wkList.Count;
-                    foreach (KeyValuePair<string, string> item in wkList)
+                    for (int cntr = 0; cntr < 20; cntr++)
                     {
                         if (flagStopInProgress == true)
                         {
                             Program.mainForm.checkForCompletion();
                             break;
                         }
-                        ipAddrList.Add(item.Key);
-                        macAddrList.Add(item.Value);
-                    }
+                        if (cntr == 16)
+                        {
+                            PingIP("FF02::1%" + ipv6LocalHost.subnetMask, true);
+                        }
 
-                    flagDiscovering = false;
+                        List<TableEntry> wkReplies;
+                        try
+                        {
+                            wkReplies = getNeighborTable();
+                        }
+                        catch
+                        {
+                            cntr--;
+                            continue;
+                        }
+
+                        foreach (TableEntry entry in wkReplies)
+                        {
+                            if (flagStopInProgress == true)
+                            {
+                                Program.mainForm.checkForCompletion();
+                                break;
+                            }
+                            try
+                            {
+                                wkList.Add(entry.ipstr, entry.macname);
+                            }
+                            catch { }
+                        }
+                        wkReplies.Clear();
+
+                        Thread.Sleep(13);     // rate: 24 replies in 313 milliseconds (77/sec)
+                    }
                 }
+                finally
+                {
+                    GCSettings.LatencyMode = oldMode;
+                }
+                Program.mainForm.progressBarDiscovering.Maximum = wkList.Count;
+                foreach (KeyValuePair<string, string> item in wkList)
+                {
+                    if (flagStopInProgress == true)
+                    {
+                        Program.mainForm.checkForCompletion();
+                        break;
+                    }
+                    ipAddrList.Add(item.Key);
+                    macAddrList.Add(item.Value);
+                }
+
+                flagDiscovering = false;
             }
             Program.mainForm.checkForCompletion();
         }
